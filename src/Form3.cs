@@ -65,6 +65,9 @@ namespace brace_convert
             this.DataGridView1.CellValidating
                     += new DataGridViewCellValidatingEventHandler(
                         this.DataGridView1_CellValidating);
+            this.DataGridView1.CellValidated
+                    += new DataGridViewCellEventHandler(
+                        this.DataGridView1_CellValidated);
         }
 
         private void Setup()
@@ -230,7 +233,8 @@ namespace brace_convert
             // Don't try to validate the 'new row' until finished 
             // editing since there
             // is not any point in validating its initial value.
-            if (e.RowIndex == dgv.NewRowIndex || dgv.IsCurrentCellDirty == false)
+            // Mono では IsCurrentCellDirty が常に false のため、編集中かどうかで判定する。
+            if (e.RowIndex == dgv.NewRowIndex || dgv.IsCurrentCellInEditMode == false)
             {
                 return;
             }
