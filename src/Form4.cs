@@ -34,7 +34,7 @@ namespace brace_convert
         private void button1_Click(object sender, EventArgs e)
         {
             Form3 form3 = (Form3)Owner;
-            form3.SendFFback = flowLayoutPanel1.Controls.OfType<RadioButton>().First(r => r.Checked).Text;
+            form3.SendFFback = flowLayoutPanel1.Controls.OfType<RadioButton>().FirstOrDefault(r => r.Checked)?.Text;
             form3.importDataConvert();
             this.Close();
         }
