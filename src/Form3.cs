@@ -159,7 +159,7 @@ namespace brace_convert
         private void DataGridView1_Paint(Object sender, PaintEventArgs e)
         {
             string[] myHeader0 = { "通り名" };
-            Rectangle r0 = DataGridView1.GetCellDisplayRectangle(j, -1, false);
+            Rectangle r0 = DataGridView1.GetCellDisplayRectangle(0, -1, false);
             r0.X += 1;
             r0.Y += 1;
             r0.Width = 78;
@@ -414,7 +414,7 @@ namespace brace_convert
             n = 0;
             for (i = 0; i < BRcsvNo; i++)
             {
-                BRRowcount = (BRheadRow[2] - BRheadRow[1]);
+                BRRowcount = (i + 1 < BRcsvNo ? BRheadRow[i + 1] : brlinemax) - BRheadRow[i]; //次のケースの見出し行まで
                 var kx = BRcsvread[BRheadRow[i], 1];
                 if (BRcsvread[BRheadRow[i], 1].Contains("G+P"))
                 {
@@ -837,7 +837,11 @@ namespace brace_convert
                 {
                     if (BRplace[i, 0] + "-" + BRplace[i, 1] == Sendchk[k])
                     {
-                        if (int.Parse(BRplace[i, 3]) <= 4)//GP
+                        if (int.Parse(BRplace[i, 3]) == 0)//G+P 長期
+                        {
+                            DataGridView1[int.Parse(BRplace[i, 2]) * 6 - 3, k].Value = BRplace[i, 4];
+                        }
+                        else if (int.Parse(BRplace[i, 3]) <= 4)//短期
                         {
                             if (int.Parse(BRplace[i, 2]) <= 2 && int.Parse(BRplace[i, 3]) <= 2)
                             {
@@ -958,7 +962,16 @@ namespace brace_convert
         }
         public void button7_Click(object sender, EventArgs e)
         {
-            convert1();
+            try
+            {
+                convert1();
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("数値でない値が入力されています。", "エラー",
+                    MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
             Form1 form1 = (Form1)Owner;
             form1.BRline = SendBRline;
             form1.BRDATA = SendBRDATA;

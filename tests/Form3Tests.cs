@@ -60,6 +60,14 @@ namespace brace_convert.Tests
                 Type(grid, 4, 0, "100");  // 地震時XL軸力
                 Type(grid, 14, 0, "30");  // θ3
                 Type(grid, 16, 0, "100"); // 地震時YL軸力
+                var messages = new List<string>();
+                Ui.AnswerMessageBox(messages);
+                Type(grid, 5, 1, "1-2");  // キー入力で通る数値でない値
+                Ui.Find<Button>(form3, b => b.Text == "OK").PerformClick();
+                Assert.Equal(new[] { "数値でない値が入力されています。" }, messages);
+                Assert.False(form1.Enabled); // Form3は開いたまま
+
+                Type(grid, 5, 1, "");
                 Ui.Find<Button>(form3, b => b.Text == "OK").PerformClick();
 
                 var lines = ((TextBox)form1.Controls["textBox3"]).Lines;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -61,9 +62,30 @@ namespace brace_convert.Tests
 
                 Assert.True(form3.Enabled);
                 Assert.Equal("短期応力インポート済", Ui.Find<Label>(form3, l => l.Name == "label3").Text);
-                // X2通りのブレース → X2-Y1 P3 / X2-Y2 P4、Y2通りのブレース → X1-Y2 P1 / X2-Y2 P2
-                Assert.Equal("1:4=-13 1:5=-23 2:16=-31 2:17=-41 3:10=-14 3:11=-24 3:22=-32 3:23=-42",
-                    Cells(Ui.Find<DataGridView>(form3)));
+                // X2通りのブレース → X2-Y1 P3 / X2-Y2 P4、Y2通りのブレース → X1-Y2 P1 / X2-Y2 P2、G+Pは長期の列
+                var grid = Ui.Find<DataGridView>(form3);
+                Assert.Equal("1:3=-3 1:4=-13 1:5=-23 2:15=-1 2:16=-31 2:17=-41 3:9=-4 3:10=-14 3:11=-24 3:21=-2 3:22=-32 3:23=-42",
+                    Cells(grid));
+
+                // インポート後も「通り名」の見出しはX、Y列の上に描かれる
+                using (var bitmap = new Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, grid.Size));
+                    Assert.Equal(Color.GhostWhite.ToArgb(), bitmap.GetPixel(6, 6).ToArgb());
+                }
+            });
+        }
+
+        [Fact]
+        public void FileWithOneCaseImports()
+        {
+            var path = Csv("longterm.csv", Block("G+P", "1F,X2,Y1,Y2,,Ｘ,1,2", "1F,Y2,X1,X2,,Ｘ,3,4")
+                .Prepend("ApName,test").ToArray());
+            Ui.Run(() =>
+            {
+                var form3 = Ui.OpenForm3(new Form1());
+                Ui.Find<Button>(Import(form3, path), b => b.Text == "OK").PerformClick();
+                Assert.Equal("1:3=-3 2:15=-1 3:9=-4 3:21=-2", Cells(Ui.Find<DataGridView>(form3)));
             });
         }
 
