@@ -207,8 +207,6 @@ namespace brace_convert
         {
             if (e.Control is DataGridViewTextBoxEditingControl)
             {
-                DataGridView dgv = (DataGridView)sender;
-
                 DataGridViewTextBoxEditingControl tb = (DataGridViewTextBoxEditingControl)e.Control;
                 tb.KeyPress -= new KeyPressEventHandler(dataGridViewTextBox_KeyPress);
                 tb.KeyPress += new KeyPressEventHandler(dataGridViewTextBox_KeyPress);
@@ -370,9 +368,8 @@ namespace brace_convert
                         }
                         reader.Close();
 
-                        var NumOfFDif = NumOfFread.Distinct().ToArray();
                         label2.Text = "ブレース応力をインポートする場合、角度を別途手入力する必要があります。";
-                        NumOfF = NumOfFDif.ToArray();
+                        NumOfF = NumOfFread.Distinct().ToArray();
                         F_Array_Num = NumOfF.Length;
                     }
                     if (BRload == "S")
@@ -415,7 +412,6 @@ namespace brace_convert
             for (i = 0; i < BRcsvNo; i++)
             {
                 BRRowcount = (i + 1 < BRcsvNo ? BRheadRow[i + 1] : brlinemax) - BRheadRow[i]; //次のケースの見出し行まで
-                var kx = BRcsvread[BRheadRow[i], 1];
                 if (BRcsvread[BRheadRow[i], 1].Contains("G+P"))
                 {
                     for (k = BRheadRow[i]; k < BRRowcount + BRheadRow[i]; k++)
@@ -885,7 +881,7 @@ namespace brace_convert
                     {
                         brcl[i] = 0;
                     }
-                    else if ((string)DataGridView1[i, j].Value.ToString() == "")
+                    else if (DataGridView1[i, j].Value.ToString() == "")
                     {
                         brcl[i] = 0;
                     }
